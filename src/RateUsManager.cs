@@ -77,9 +77,9 @@ public class RateUsManager : MonoBehaviour
 
 	private void awardDiamonds()
 	{
-		int currentNUmber = getRemainingDiamonds ();
-		currentNUmber += amountToReward;	
-		PlayerPrefs.SetInt(shopKeys.numberOfRemainingCoinsKey.ToString(), currentNUmber);
+		int currentNumber = getRemainingDiamonds ();
+		currentNumber += amountToReward;	
+		PlayerPrefs.SetInt(shopKeys.numberOfRemainingCoinsKey.ToString(), currentNumber);
 	}
 
 
