@@ -100,19 +100,19 @@ public class RateUsManager : MonoBehaviour
 		{
 		
 		case "1":
-			showNumberofStars (1);			
+			showNumberOfStars (1);			
 			break;
 		case "2":
-			showNumberofStars (2);			
+			showNumberOfStars (2);			
 			break;
 		case "3":
-			showNumberofStars (3);			
+			showNumberOfStars (3);			
 			break;
 		case "4":
-			showNumberofStars (4);			
+			showNumberOfStars (4);			
 			break;
 		case "5":
-			showNumberofStars (5);			
+			showNumberOfStars (5);			
 			break;
 		default:
 			break;
@@ -132,7 +132,7 @@ public class RateUsManager : MonoBehaviour
 		PlayerPrefs.SetInt("userAlreadyRated",1);
 	}
 
-	private void showNumberofStars(int numberOfStarsToShow)
+	private void showNumberOfStars(int numberOfStarsToShow)
 	{
 		chosenNumberOfStars = numberOfStarsToShow;
 		numberOfStarsToShow=numberOfStarsToShow-1;
@@ -159,7 +159,7 @@ public class RateUsManager : MonoBehaviour
 	public void OKRateNowButtonClicked()
 	{
 
-		// Only showNumberofStars sets the count, so it is 0 or 1 to 5; 1 to 3 is low, 4 and 5 are
+		// Only showNumberOfStars sets the count, so it is 0 or 1 to 5; 1 to 3 is low, 4 and 5 are
 		// high.
 		if (chosenNumberOfStars == 0) 
 		{
