@@ -142,13 +142,11 @@ public class RateUsManager : MonoBehaviour
 		{
 			if (x <= numberOfStarsToShow) 
 			{
-				Button button = buttonsOutletList [x];
-					button.transform.GetComponent<Image>().sprite=goldStar;
+				buttonsOutletList [x].transform.GetComponent<Image>().sprite=goldStar;
 			} 
 			else 
 			{
-				Button button = buttonsOutletList [x];
-				button.transform.GetComponent<Image>().sprite=grayStar;
+				buttonsOutletList [x].transform.GetComponent<Image>().sprite=grayStar;
 			}
 
 		}
